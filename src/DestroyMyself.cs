@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class DestroyMyself : MonoBehaviour {
+    public TitleEfect TE;
+	// Use this for initialization
+	void Start () {
+        // The delay is 0.2 seconds, and this call removes only this component, not its GameObject.
+        Destroy(this,0.2f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Far1 holds the room-view references. Unity fills them from the inspector through serialization.
+/// </summary>
+[System.Serializable]
+public class Far1
+{
+    [SerializeField] public SpriteRenderer HiyokoObj;
+    /// <summary>
+    /// HiyokoObjSprite is an array of sprites for HiyokoObj, so any index used with it must stay
+    /// below its length.
+    /// </summary>
+    [SerializeField] public Sprite[] HiyokoObjSprite;
+    [SerializeField] public SpriteRenderer BG0bg;
+    [SerializeField] public Sprite BG0bgSprite;
+    [SerializeField] public GameObject BG8Bed;
+
+}
