@@ -1,0 +1,20 @@
+// The host's scene builders, one for each scene name the scripts load.
+using UnityEngine;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		public static void Register()
+		{
+			Engine.SceneBuilder = name =>
+			{
+				switch (name)
+				{
+					case "Title": return Title;
+				}
+				return null;
+			};
+		}
+	}
+}

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>A scene as the host loads it, with a fresh persistent-data folder and its output kept.</summary>
+	public class Session : IDisposable
+	{
+		public readonly string Dir = Path.Combine(Path.GetTempPath(), "escape-test-" + Guid.NewGuid().ToString("N"));
+		readonly StringWriter output = new StringWriter();
+
+		public Session(params string[] prefs)
+		{
+			Directory.CreateDirectory(Dir);
+			Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Dir);
+			File.WriteAllLines(Path.Combine(Dir, "PlayerPrefs.txt"), prefs);
+			Engine.Out = output;
+			Host.Scenes.Register();
+		}
+
+		public Session Boot(string scene)
+		{
+			Engine.Boot(scene);
+			return this;
+		}
+
+		public string Save(string name, string text = "")
+		{
+			var path = Path.Combine(Dir, name);
+			File.WriteAllText(path, text);
+			return path;
+		}
+
+		public bool Exists(string name)
+		{
+			return File.Exists(Path.Combine(Dir, name));
+		}
+
+		/// <summary>Runs host commands and returns what they printed.</summary>
+		public string Do(params string[] commands)
+		{
+			output.GetStringBuilder().Clear();
+			foreach (var c in commands) Host.Program.Command(c);
+			return output.ToString();
+		}
+
+		public string Output { get { return output.ToString(); } }
+
+		public T Get<T>(string name) where T : Component
+		{
+			foreach (var g in Engine.All())
+				if (g.name == name && g.GetComponent<T>() != null) return g.GetComponent<T>();
+			throw new InvalidOperationException("no " + typeof(T).Name + " on " + name);
+		}
+
+		public GameObject Obj(string name)
+		{
+			foreach (var g in Engine.All())
+				if (g.name == name) return g;
+			return null;
+		}
+
+		public void Dispose()
+		{
+			Engine.Out = Console.Out;
+			Directory.Delete(Dir, true);
+		}
+	}
+}
