@@ -80,6 +80,11 @@ public class GM_Base : Singleton<GM_Base> {
 		
 	}
 
+	public virtual void CutinAnimeEnd()
+	{
+
+	}
+
 	public virtual IEnumerator StairsAnime()
 	{
 		setting.FeadCollider.SetActive(true);

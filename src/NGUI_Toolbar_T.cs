@@ -231,10 +231,12 @@ public class NGUI_Toolbar_T : MonoBehaviour {
 
 	public void HintDisp()
 	{
+		hintview.SetVisibilityOn();
 	}
 
 	public void HintUnDisp()
 	{
+		hintview.SetVisibilityOff();
 	}
 
 }

@@ -64,6 +64,17 @@ namespace Tests
 			return null;
 		}
 
+		/// <summary>A script's private field, for state that nothing shows.</summary>
+		public static object Field(object target, string name)
+		{
+			for (var t = target.GetType(); t != null; t = t.BaseType)
+			{
+				var f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+				if (f != null) return f.GetValue(target);
+			}
+			throw new ArgumentException(name);
+		}
+
 		public void Dispose()
 		{
 			Engine.Out = Console.Out;

@@ -12,7 +12,11 @@ namespace Host
 				switch (name)
 				{
 					case "Title": return Title;
+					case "StageSelect": return StageSelect;
+					case "Result": return Result;
 				}
+				int number;
+				if (name.StartsWith("st") && int.TryParse(name.Substring(2), out number)) return Template;
 				return null;
 			};
 		}

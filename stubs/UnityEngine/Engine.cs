@@ -162,7 +162,9 @@ namespace UnityEngine
 
 		static void Report(Exception e)
 		{
-			var where = e.TargetSite == null ? string.Empty : " (" + e.TargetSite.DeclaringType.Name + "." + e.TargetSite.Name + ")";
+			var site = new System.Diagnostics.StackTrace(e).GetFrames().Select(f => f.GetMethod())
+				.FirstOrDefault(m => m != null && m.DeclaringType != null && m.DeclaringType.Assembly != typeof(object).Assembly);
+			var where = site == null ? string.Empty : " (" + site.DeclaringType.Name + "." + site.Name + ")";
 			Print("exception: " + e.GetType().Name + ": " + e.Message + where);
 		}
 
