@@ -14,6 +14,7 @@ namespace Host
 					case "Title": return Title;
 					case "StageSelect": return StageSelect;
 					case "Result": return Result;
+					case "GameFirst": return GameFirst;
 				}
 				int number;
 				if (name.StartsWith("st") && int.TryParse(name.Substring(2), out number)) return Template;
