@@ -35,6 +35,15 @@ namespace Tests
 			return path;
 		}
 
+		/// <summary>Sets one element of a save file, as a player could by hand.</summary>
+		public void Edit(string file, string element, string value)
+		{
+			var path = Path.Combine(Dir, file);
+			var xml = File.ReadAllText(path);
+			xml = System.Text.RegularExpressions.Regex.Replace(xml, "<" + element + "( />|>[^<]*</" + element + ">)", "<" + element + ">" + value + "</" + element + ">");
+			File.WriteAllText(path, xml);
+		}
+
 		public bool Exists(string name)
 		{
 			return File.Exists(Path.Combine(Dir, name));

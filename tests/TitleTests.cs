@@ -85,7 +85,7 @@ namespace Tests
 			{
 				s.Save("SerializeData_First.xml");
 				s.Boot("Title").Do("wait 1");
-				Assert.Contains("error: Scene 'GameFirst'", s.Do("click Continue", "wait 7"));
+				Assert.Contains("scene: GameFirst", s.Do("click Continue", "wait 7"));
 			}
 			using (var s = new Session())
 			{

@@ -7,7 +7,8 @@
 //   Name*    its scale starts at zero          Name@B  it lies over B, nearer the camera
 //   Name#4   Name0 ... Name3                   Name=S  its sprite is named S
 //   Name( children )  children inside it (an open drawer and what lies in it)
-// Every object has a sprite, a collider and a GimmicEventBase at its own point of a grid.
+// Every object has a sprite, a collider and a GimmicEventBase at its own point of a grid; buttons
+// (names with "Btn") also pulse with ButtonTweenScale.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -119,6 +120,7 @@ namespace Host
 			c.size = new Vector2(0.8f, 0.8f);
 			c.enabled = !flags.Contains("!");
 			g.AddComponent<GimmicEventBase>();
+			if (name.Contains("Btn")) g.AddComponent<ButtonTweenScale>();
 			Objects.Add(g);
 			return g;
 		}
