@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -10,26 +9,14 @@ namespace Tests
 	{
 		const string SaveFile = "SerializeData_First.xml";
 
-		/// <summary>GameFirst started and faded in, with input open.</summary>
 		static Session First(params string[] prefs)
 		{
-			var s = new Session(prefs);
-			s.Boot("GameFirst").Do("wait 2.5");
-			return s;
+			return Session.Start("GameFirst", prefs);
 		}
 
-		/// <summary>GameFirst started again over a save with these elements set.</summary>
 		static void Restart(Session s, params string[] elements)
 		{
-			for (int i = 0; i < elements.Length; i += 2) s.Edit(SaveFile, elements[i], elements[i + 1]);
-			s.Boot("GameFirst").Do("wait 2.5");
-		}
-
-		static void Slots(Session s, params string[] items)
-		{
-			var xml = File.ReadAllText(Path.Combine(s.Dir, SaveFile));
-			foreach (var item in items) xml = new Regex("<string />").Replace(xml, "<string>" + item + "</string>", 1);
-			File.WriteAllText(Path.Combine(s.Dir, SaveFile), xml);
+			s.Restart("GameFirst", new string[0], elements);
 		}
 
 		static NGUI_Toolbar_B ToolB(Session s) { return s.Get<NGUI_Toolbar_B>("Toolbar_B"); }
@@ -259,8 +246,7 @@ namespace Tests
 		{
 			using (var s = First())
 			{
-				Slots(s, "UnderRoom_item_Slingshot_04");
-				Restart(s, "StageState", "9", "ItemPushNo", "0");
+				s.Restart("GameFirst", new[] { "UnderRoom_item_Slingshot_04" }, "StageState", "9", "ItemPushNo", "0");
 				s.Do("tap BG9Shelf", "tap BG9ShelfPen", "wait 1");
 				Assert.True(Active(s, "BG9Slingshot0") && Active(s, "FeadCollider"));
 				Assert.False(ToolT(s).ItemBox[0].enabled);

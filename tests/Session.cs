@@ -28,6 +28,26 @@ namespace Tests
 			return this;
 		}
 
+		/// <summary>A half's scene started and faded in, with input open.</summary>
+		public static Session Start(string scene, params string[] prefs)
+		{
+			var s = new Session(prefs);
+			s.Boot(scene).Do("wait 2.5");
+			return s;
+		}
+
+		/// <summary>The half's scene started again over its save, with these items in the first free slots and these elements set.</summary>
+		public void Restart(string scene, string[] items, params string[] elements)
+		{
+			var file = "SerializeData_" + scene.Substring(4) + ".xml";
+			var path = Path.Combine(Dir, file);
+			var xml = File.ReadAllText(path);
+			foreach (var item in items) xml = new System.Text.RegularExpressions.Regex("<string />").Replace(xml, "<string>" + item + "</string>", 1);
+			File.WriteAllText(path, xml);
+			for (int i = 0; i < elements.Length; i += 2) Edit(file, elements[i], elements[i + 1]);
+			Boot(scene).Do("wait 2.5");
+		}
+
 		public string Save(string name, string text = "")
 		{
 			var path = Path.Combine(Dir, name);

@@ -15,6 +15,7 @@ namespace Host
 					case "StageSelect": return StageSelect;
 					case "Result": return Result;
 					case "GameFirst": return GameFirst;
+					case "GameLatter": return GameLatter;
 				}
 				int number;
 				if (name.StartsWith("st") && int.TryParse(name.Substring(2), out number)) return Template;
