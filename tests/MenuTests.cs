@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -12,7 +13,7 @@ namespace Tests
 	public class MenuTests
 	{
 		[Fact]
-		public void J15_HintPageLoadsHiddenUnderTheToolbarShowsWithAViewLogAndHides()
+		public async Task J15_HintPageLoadsHiddenUnderTheToolbarShowsWithAViewLogAndHides()
 		{
 			var port = new TcpListener(IPAddress.Loopback, 0);
 			port.Start();
@@ -35,10 +36,11 @@ namespace Tests
 					var request = listener.GetContextAsync();
 					var output = s.Do("wait 3", "click BtnHint");
 					Assert.Contains("web visible: true", output);
-					Assert.True(request.Wait(5000));
-					Assert.Equal("/hint_update.php", request.Result.Request.Url.AbsolutePath);
-					Assert.Equal("hash=h1&os=1", new StreamReader(request.Result.Request.InputStream).ReadToEnd());
-					request.Result.Response.Close();
+					Assert.Same(request, await Task.WhenAny(request, Task.Delay(5000)));
+					var context = await request;
+					Assert.Equal("/hint_update.php", context.Request.Url.AbsolutePath);
+					Assert.Equal("hash=h1&os=1", await new StreamReader(context.Request.InputStream).ReadToEndAsync());
+					context.Response.Close();
 					Assert.True(s.Obj("Hint").activeSelf && s.Obj("HintCollider").activeSelf);
 
 					Assert.Contains("web visible: false", s.Do("click BtnHintClose"));
