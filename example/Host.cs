@@ -154,7 +154,7 @@ namespace Host
 					object value = f != null ? f.GetValue(c) : p != null ? p.GetValue(c) : null;
 					if (f == null && p == null) continue;
 					var o = value as UnityEngine.Object;
-					parts.Add(member + "=" + (o != null ? o.name : value == null || o == null && value is UnityEngine.Object ? "none" : value));
+					parts.Add(member + "=" + (o != null ? o.name : value is UnityEngine.Object || value == null ? "none" : value));
 				}
 				Engine.Print("  " + string.Join(" ", parts));
 			}

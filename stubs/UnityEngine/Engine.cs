@@ -259,14 +259,9 @@ namespace UnityEngine
 			foreach (var r in routines.Where(r => r.owner.destroyed).ToList()) Stop(r);
 		}
 
-		public static bool HasScene(string name)
-		{
-			return SceneBuilder(name) != null;
-		}
-
 		internal static void RequestScene(string name)
 		{
-			if (!HasScene(name))
+			if (SceneBuilder(name) == null)
 			{
 				Debug.LogError("Scene '" + name + "' couldn't be loaded");
 				return;

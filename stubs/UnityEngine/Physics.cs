@@ -11,8 +11,7 @@ namespace UnityEngine
 
 		internal bool Holds(Vector3 p)
 		{
-			var c = transform.position;
-			return System.Math.Abs(p.x - c.x) <= size.x / 2 && System.Math.Abs(p.y - c.y) <= size.y / 2;
+			return Physics.Box(transform, size, p);
 		}
 	}
 
@@ -110,7 +109,7 @@ namespace UnityEngine
 		internal static GameObject Under(Vector3 point)
 		{
 			var flat = Live().Where(c => c.Holds(point)).Select(c => c.gameObject);
-			var deep = Physics.Live().Where(c => Physics.Holds(c, point)).Select(c => c.gameObject);
+			var deep = Physics.Live().Where(c => Physics.Box(c.transform, c.size, point)).Select(c => c.gameObject);
 			return flat.Concat(deep).OrderBy(g => g.transform.position.z).FirstOrDefault();
 		}
 	}
@@ -122,10 +121,15 @@ namespace UnityEngine
 			return Engine.Live().SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled);
 		}
 
-		internal static bool Holds(Collider c, Vector3 p)
+		internal static bool Box(Transform t, Vector2 size, Vector3 p)
 		{
-			var o = c.transform.position;
-			return System.Math.Abs(p.x - o.x) <= c.size.x / 2 && System.Math.Abs(p.y - o.y) <= c.size.y / 2;
+			var c = t.position;
+			return System.Math.Abs(p.x - c.x) <= size.x / 2 && System.Math.Abs(p.y - c.y) <= size.y / 2;
+		}
+
+		static bool Holds(Collider c, Vector3 p)
+		{
+			return Box(c.transform, c.size, p);
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hit)
