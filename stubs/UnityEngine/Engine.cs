@@ -282,6 +282,7 @@ namespace UnityEngine
 			routines.Clear();
 			doomed.Clear();
 			pressed = null;
+			nextScene = null;
 			levelFrames = 0;
 			sceneName = name;
 			building = true;
