@@ -155,7 +155,7 @@ namespace Host
 					object value;
 					if (type == typeof(Sprite)) value = Sprite(names[i]);
 					else if (type == typeof(GameObject)) value = Find(names[i]);
-					else value = Engine.Components(Find(names[i])).FirstOrDefault(type.IsInstanceOfType) ?? typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(Find(names[i]), null);
+					else value = Engine.Components(Find(names[i])).First(type.IsInstanceOfType);
 					values.SetValue(value, i);
 				}
 				f.SetValue(holder, f.FieldType.IsArray ? values : values.GetValue(0));

@@ -33,8 +33,8 @@ namespace Host
 			s.Gm = Obj("GameManager", tag: "GameManager").AddComponent<T>();
 			s.Gm.setting = new Setting();
 
-			Obj("StageGroup", tag: "StageGroup").AddComponent<StageGroup>();
-			var stage = GameObject.FindGameObjectWithTag("StageGroup");
+			var stage = Obj("StageGroup", tag: "StageGroup");
+			stage.AddComponent<StageGroup>();
 			s.Rooms = Enumerable.Range(0, 10).Select(i => Obj("BG" + i, stage, i == 0 ? 0 : 10 * i + 10, 0, "BG" + i)).ToArray();
 			foreach (var room in s.Rooms) room.AddComponent<ObjGroup>();
 			s.Views = Obj("GimmicGroup", null, 0, 0, "GimmicGroup");
