@@ -7,8 +7,8 @@ public class SavetoSaver : MonoBehaviour {
 
     void Start()
     {
-        // Assumes the scene name has at least four characters and sends whatever follows them.
-        StageName = Application.loadedLevelName.Substring(4);
+        // "st" + number scenes send their number; GameFirst and GameLatter send what follows "Game".
+        StageName = Application.loadedLevelName.Substring(Application.loadedLevelName.Substring(0, 2) == "st" ? 2 : 4);
     }
 
     /// <summary>

@@ -109,7 +109,7 @@ namespace Tests
 			{
 				s.Boot("StageSelect").Do("wait 0.5");
 				Assert.True(Open(s, 20));
-				Assert.False(Open(s, 21));
+				Assert.False(s.Get<Collider2D>("st21").enabled);
 				Assert.Equal("collection_get", s.Get<UI2DSprite>("Collection3").sprite2D.name);
 				Assert.Null(s.Get<UI2DSprite>("Collection4").sprite2D);
 			}

@@ -23,7 +23,7 @@ namespace Tests
 				Assert.DoesNotContain("post:", output);
 				output = s.Do("wait 1.5");
 				output += s.Do("wait 1");
-				Assert.Contains("post: http://localhost:8080/log.php clearstage=", output);
+				Assert.Contains("post: http://localhost:8080/log.php clearstage=3\n", output.Replace("\r", ""));
 				Assert.Contains("ad: RectangleShow クリア", output);
 				Assert.True(s.Obj("Rectangle").activeSelf);
 				Assert.False(s.Obj("FeadBG").activeSelf);
@@ -52,6 +52,13 @@ namespace Tests
 				Assert.Null(s.Obj("Cutin"));
 				Assert.Null(s.Obj("CutinCollider"));
 				Assert.DoesNotContain("no receiver", output);
+			}
+			using (var s = new Session())
+			{
+				var output = s.Boot("st12").Do("wait 2.5");
+				Assert.DoesNotContain("exception", output);
+				Assert.Null(s.Obj("Cutin"));
+				Assert.Equal("12", s.Get<UILabel>("StageNoLabel").text);
 			}
 		}
 

@@ -26,7 +26,7 @@ namespace Host
 				var stage = Button(name, groups[(i - 1) / 9], () => select.SelectSecene(name), (i - 1) % 3 - 1, 2 - (i - 1) % 9 / 3);
 				stage.GetComponent<Collider2D>().enabled = false;
 				stage.AddComponent<UI2DSprite>().color = new Color(0.5f, 0.5f, 0.5f, 1);
-				stage.AddComponent<MyStageSelect>();
+				if (i <= 20) stage.AddComponent<MyStageSelect>();
 				Add<UI2DSprite>("lock" + i, stage);
 			}
 			Set(select, "RightBtn", Button("RightBtn", root, () => select.ArrowBtnPush("RightBtn"), 2, -3));

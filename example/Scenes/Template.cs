@@ -12,6 +12,9 @@ namespace Host
 			return new AnimationClip { length = length, events = events };
 		}
 
+		/// <summary>NGUI_Cutin's chapter titles: only st1 ... st11 have a cut-in.</summary>
+		const int ChapterTitles = 11;
+
 		static void Template()
 		{
 			var s = Stage<GM_Base>();
@@ -20,12 +23,15 @@ namespace Host
 			Button("StairsBtn", ui, () => gm.StartCoroutine(gm.StairsAnime()), 0, 2);
 			Button("AllClearBtn", ui, () => gm.StartCoroutine(gm.AllClearFead()), 0, 2.5f);
 
-			var cutin = Obj("Cutin", ui);
-			var cutinScript = cutin.AddComponent<NGUI_Cutin>();
-			Set(cutinScript, "Cutin", cutin);
-			Set(cutinScript, "Label", Label("CutinLabel", cutin));
-			Set(cutinScript, "Collider", Sprite("CutinSprite", cutin));
-			Obj("CutinCollider", tag: "CutinCollider");
+			if (int.Parse(Application.loadedLevelName.Substring(2)) <= ChapterTitles)
+			{
+				var cutin = Obj("Cutin", ui);
+				var cutinScript = cutin.AddComponent<NGUI_Cutin>();
+				Set(cutinScript, "Cutin", cutin);
+				Set(cutinScript, "Label", Label("CutinLabel", cutin));
+				Set(cutinScript, "Collider", Sprite("CutinSprite", cutin));
+				Obj("CutinCollider", tag: "CutinCollider");
+			}
 			Set(Obj("StageNo", ui).AddComponent<NoChange>(), "Nums", Label("StageNoLabel", ui));
 
 			var tuto = Obj("Tutorial", ui);
