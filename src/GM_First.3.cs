@@ -114,16 +114,19 @@ public partial class GM_First : GM_Base {
             }
 
             // ItemPushNo is the selected slot index stored as text. int.Parse throws if it holds
-            // anything but an integer, and the index must be within ItemPushFlg and UseItemBox.
+            // anything but an integer. The slots come back without their gaps, so the selected
+            // item is found again by its name.
             if ( saveData.ItemPushNo != string.Empty ) {
                 //クリック状態にする
-                int no = int.Parse( saveData.ItemPushNo );
+                int no = System.Array.IndexOf( setting.toolT.SpriteName , saveData.ItemName[int.Parse( saveData.ItemPushNo )] );
                 setting.toolT.ItemPushFlg[no] = true;
                 // Yellow (1,1,0,1) marks the slot as selected.
                 setting.toolT.UseItemBox[no].color = new Color(1f, 1f, 0f, 1.0f);
 
-                // Copied back so the next Save writes the same selection again.
-                setting.itemPushNo = saveData.ItemPushNo;
+                // Copied back so the next Save writes the same selection again, and another slot
+                // clears it.
+                setting.itemPushNo = no.ToString();
+                setting.toolT.OldUseItemNo = setting.itemPushNo;
             }
 
             //ギミック設定

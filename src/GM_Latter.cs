@@ -309,14 +309,15 @@ public class GM_Latter : GM_Base {
             }
         }
         if (saveData.ItemPushNo != string.Empty) {
-                // The text must parse as an int that is a valid index into ItemPushFlg and
-                // UseItemBox; for example, "2" selects the third slot.
-                int n = int.Parse(saveData.ItemPushNo);
+                // The text must parse as an int; for example, "2" saved the third slot. The slots
+                // come back without their gaps, so the selected item is found again by its name.
+                int n = System.Array.IndexOf(setting.toolT.SpriteName, saveData.ItemName[int.Parse(saveData.ItemPushNo)]);
                 setting.toolT.ItemPushFlg[n] = true;
                 // The yellow tint (1,1,0,1) marks the selected slot. itemPushNo is restored too,
-                // so the next Save writes the same selection.
+                // so the next Save writes the same selection, and another slot clears it.
                 setting.toolT.UseItemBox[n].color = new Color(1, 1, 0, 1);
-                setting.itemPushNo = saveData.ItemPushNo;
+                setting.itemPushNo = n.ToString();
+                setting.toolT.OldUseItemNo = setting.itemPushNo;
         }
 
         // Item

@@ -11,7 +11,7 @@ public class NGUI_Toolbar_T : MonoBehaviour {
 	public bool[] ItemPushFlg;
 	public bool[] ItemUpFlg;
 	
-	string OldUseItemNo = string.Empty;
+	public string OldUseItemNo = string.Empty;
 
 	Camera ui_camera;
 

@@ -35,15 +35,18 @@ namespace Tests
 				s.Do("wait 2.3");
 				Assert.False(Active(s, "FeadCollider") || Active(s, "FeadBG"));
 
-				s.Do("click LeftBtn", "wait 0.1", "tap DiningTable", "tap ItemSmapho", "click UpItemCloseBtn", "click UpCloseBtn", "click ItemBox0", "pause");
+				s.Do("tap TvBoard", "tap TvBoardClose2", "tap ItemSumahoCase", "click UpItemCloseBtn", "click UpCloseBtn", "click LeftBtn", "wait 0.1", "tap DiningTable", "tap ItemSmapho", "click UpItemCloseBtn", "tap ItemBattery1", "click UpItemCloseBtn", "click UpCloseBtn");
+				s.Do("click ItemBox1", "click ItemBox1", "click ItemBox0", "tap Smapho0", "click UpItemCloseBtn", "click ItemBox2", "pause");
 				s.Edit(SaveFile, "_TvBoardBluekey", "clear");
 				s.Edit(SaveFile, "_BG2DoorTenkey", "clear");
 				Restart(s);
 				Assert.Equal(2, ToolB(s).StageState);
 				Assert.Equal(0, s.Obj("BG2").transform.position.x);
-				Assert.Equal("item_SmartPhone", ToolT(s).ItemBox[0].spriteName);
-				Assert.Equal("0", s.Get<GM_First>("GameManager").setting.itemPushNo);
-				Assert.Equal(0f, ToolT(s).UseItemBox[0].color.b);
+				Assert.Equal(new[] { "item_CaseSet", "item_Battery_01" }, ToolT(s).ItemBox.Take(2).Select(b => b.spriteName));
+				Assert.Equal("1", s.Get<GM_First>("GameManager").setting.itemPushNo);
+				Assert.Equal(0f, ToolT(s).UseItemBox[1].color.b);
+				s.Do("click ItemBox0");
+				Assert.Equal(1f, ToolT(s).UseItemBox[1].color.b);
 				Assert.False(s.Obj("ItemSmapho").activeSelf);
 				Assert.False(s.Get<Collider2D>("TvBoardBluekey").enabled);
 				Assert.True(s.Get<Collider2D>("TvBoardClose0").enabled && s.Get<Collider2D>("GoBtn3").enabled);

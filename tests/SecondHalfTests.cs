@@ -37,13 +37,19 @@ namespace Tests
 				Assert.Equal(8, s.Get<NGUI_Toolbar_B>("Toolbar_B").StageState);
 				Assert.Equal(0, s.Obj("BG8").transform.position.x);
 				Assert.True(Active(s, "FeadCollider"));
-				s.Do("wait 2.4", "tap Bed", "tap Clock", "tap ItemBattery", "click UpItemCloseBtn", "click ItemBox0", "pause");
+				s.Do("wait 2.4", "tap Bed", "tap Clock", "tap ItemBattery", "click UpItemCloseBtn", "pause");
 				Assert.False(s.Obj("FeadBG").activeSelf);
+				Restart(s, new[] { "LivingRoom_item_Hiyoko_01", "LivingRoom_item_Hiyoko_02" }, "StageState", "1");
+				s.Do("tap HiyokoObj", "click ItemBox1", "tap Hiyoko_L", "click ItemBox2", "pause");
 
 				Restart(s, new string[0], "_HightBarKey", "clear", "_ClosetBottomTenkey2", "clear", "_ClosetTopTenkey", "clear", "_Telescope", "clear", "_HiyokoL", "clear", "_HiyokoR", "clear", "_HiyokoAll", "clear", "_BoxDriver", "phase2");
 				var gm = Gm(s);
-				Assert.Equal("item_Battery_02", s.Get<NGUI_Toolbar_T>("Toolbar_T").ItemBox[0].spriteName);
-				Assert.Equal("0", gm.setting.itemPushNo);
+				var toolT = s.Get<NGUI_Toolbar_T>("Toolbar_T");
+				Assert.Equal(new[] { "item_Battery_02", "LivingRoom_item_Hiyoko_02" }, toolT.ItemBox.Take(2).Select(b => b.spriteName));
+				Assert.Equal("1", gm.setting.itemPushNo);
+				Assert.Equal(0f, toolT.UseItemBox[1].color.b);
+				s.Do("click ItemBox0");
+				Assert.Equal(1f, toolT.UseItemBox[1].color.b);
 				Assert.False(gm.itemobj.ItemBattery.gameObject.activeSelf || gm.nearobj.ClockUp[2].gameObject.activeSelf);
 				Assert.True(gm.nearobj.ClockUp[0].gameObject.activeSelf && gm.nearobj.ClockUp[1].GetComponent<Collider2D>().enabled);
 				Assert.False(gm.nearobj.UnderDeskTenkey.enabled || gm.nearobj.ClosetBottomTenkey2.enabled || gm.nearobj.ClosetTopTenkey.enabled);
