@@ -65,11 +65,29 @@ namespace Host
 			}
 		}
 
+		/// <summary>The active object of that name on the screen, one with an enabled collider first and the nearest of those, as a finger finds it.</summary>
 		static GameObject Find(string name)
 		{
-			var g = GameObject.Find(name);
-			if (g == null) Engine.Print("error: no active object " + name);
-			return g;
+			var all = Engine.All().Where(o => o.name == name && o.activeInHierarchy).ToList();
+			if (all.Count == 0)
+			{
+				Engine.Print("error: no active object " + name);
+				return null;
+			}
+			var shown = all.Where(o =>
+			{
+				var p = ScreenPoint(o);
+				return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
+			}).ToList();
+			if (shown.Count == 0) Engine.Print("error: " + name + " is off the screen");
+			return shown.Where(Touchable).OrderBy(o => o.transform.position.z).FirstOrDefault() ?? shown.FirstOrDefault();
+		}
+
+		static bool Touchable(GameObject g)
+		{
+			var flat = g.GetComponent<Collider2D>();
+			var deep = g.GetComponent<Collider>();
+			return flat != null && flat.enabled || deep != null && deep.enabled;
 		}
 
 		static Vector3 ScreenPoint(GameObject g)

@@ -10,12 +10,11 @@ public class GimmicEventBase : MonoBehaviour
     GimmicGroup gimmic;
 
     protected virtual void Awake(){
-
+        gimmic = GameObject.FindGameObjectWithTag("GimmicGroup").GetComponent<GimmicGroup>();
     }
 
     protected virtual void Start ()
     {
-        gimmic = GameObject.FindGameObjectWithTag("GimmicGroup").GetComponent<GimmicGroup>();
     }
 
 	public virtual void ButtonDown(){

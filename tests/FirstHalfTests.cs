@@ -64,6 +64,7 @@ namespace Tests
 				Assert.False(Active(s, "LeftBtn"));
 				Assert.Equal("TvUp", s.Get<GM_First>("GameManager").setting.GimmicName);
 				Assert.Empty(s.Do("tap Sofa0"));
+				Assert.Equal("error: DiningTable is off the screen", s.Do("tap DiningTable").Trim());
 
 				s.Do("click UpCloseBtn", "tap TvBoard", "tap TvBoardTenkey1", "tap TvBoardTenkey1Btn0");
 				Assert.Equal("TvBoardTenkey1Sprite_1", s.Get<SpriteRenderer>("TvBoardTenkey1Num0").sprite.name);
@@ -178,7 +179,7 @@ namespace Tests
 				Assert.Equal(string.Empty, gm.setting.itemPushNo);
 				Assert.Equal(new Color(1, 1, 1, 1), ToolT(s).UseItemBox[1].color);
 
-				s.Do("click UpItemCloseBtn", "click RightBtn", "click RightBtn", "tap TvBoard", "tap TvBoardClose2", "tap ItemSumahoCase", "click UpItemCloseBtn", "click ItemBox0", "click ItemBox0", "click ItemBox2", "tap Smapho0");
+				s.Do("click UpItemCloseBtn", "click RightBtn", "tap TvBoard", "tap TvBoardClose2", "tap ItemSumahoCase", "click UpItemCloseBtn", "click ItemBox0", "click ItemBox0", "click ItemBox2", "tap Smapho0");
 				Assert.Equal("item_CaseSet", ToolT(s).ItemBox[0].spriteName);
 				Assert.False(ToolT(s).ItemBox[2].enabled);
 				Assert.Equal(new[] { "item_CaseSet", "item_Battery_01", "", "", "", "" }, ToolT(s).SpriteName);
@@ -265,11 +266,27 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J10_TheBathSwitchShowsTheFaucetFillsTheBathAndReturnsToTheKitchen()
+		{
+			using (var s = First())
+			{
+				Restart(s, "StageState", "3", "_BathSwichtKey", "clear");
+				var output = s.Do("tap BG3BathSwitch", "tap BathSwichtBtn", "wait 3");
+				Assert.True(Active(s, "BathFaucetUp"));
+				Assert.Equal("BathRoom_UP_Faucet_02", s.Get<SpriteRenderer>("BathFaucetUp").sprite.name);
+				output += s.Do("wait 8");
+				Assert.DoesNotContain("exception", output);
+				Assert.Equal(3, ToolB(s).StageState);
+				Assert.True(Active(s, "SteamObj") && s.Get<Collider2D>("BathCollider").enabled);
+			}
+		}
+
+		[Fact]
 		public void J11_SettingTheClockAfterTheCalendarClearsTheFirstHalf()
 		{
 			using (var s = First())
 			{
-				Restart(s, "StageState", "7", "_CalendarSheet", "clear");
+				Restart(s, "StageState", "7", "_CalendarSheet", "clear", "_ClockUpState", "phase2");
 				s.Do("tap Bed", "tap Clock");
 				Tap(s, "HourBtn", 18);
 				Tap(s, "MinuteBtn", 26);
@@ -291,8 +308,10 @@ namespace Tests
 		{
 			using (var s = First())
 			{
-				Restart(s, "StageState", "7");
-				s.Do("tap Bed", "tap Clock");
+				s.Restart("GameFirst", new[] { "item_Battery_02" }, "StageState", "7");
+				s.Do("tap Bed", "tap Clock", "tap ClockUp0");
+				Assert.False(Active(s, "HourBtn"));
+				s.Do("click ItemBox0", "tap ClockUp2", "wait 0.6");
 				Tap(s, "HourBtn", 18);
 				Tap(s, "MinuteBtn", 26);
 				Assert.Contains("テンキー不正解", s.Do("tap ClockOkBtn", "wait 0.3"));
@@ -339,6 +358,10 @@ namespace Tests
 			using (var s = First("adenable=adoff"))
 			{
 				Assert.DoesNotContain("Rectangle", s.Do("click MenuBtn", "click MenuCloseBtn"));
+				s.Do("click MenuBtn", "click BtnHome", "wait 0.2");
+				Assert.True(Active(s, "FeadBG"));
+				Assert.InRange(s.Get<UISprite>("FeadBG").color.a, 0.3f, 0.7f);
+				Assert.Contains("scene: Title", s.Do("wait 0.3"));
 			}
 		}
 	}

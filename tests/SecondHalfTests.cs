@@ -118,6 +118,7 @@ namespace Tests
 		{
 			using (var s = Latter())
 			{
+				Restart(s, new string[0], "StageState", "4");
 				s.Do("tap EscapeTenkey");
 				Assert.Contains("テンキー不正解", Enter(s, "TWILIGHT"));
 				Assert.True(s.Get<SpriteRenderer>("EscapeTenkeyNG").enabled);
@@ -144,16 +145,16 @@ namespace Tests
 		{
 			using (var s = Latter())
 			{
-				s.Do("tap UnderDeskDrawer", "tap UnderDeskTenkey", "tap HightBarKey0", "tap HightBarKey2");
+				s.Do("click BottomBtn", "tap UnderDeskDrawer", "tap UnderDeskTenkey", "tap HightBarKey0", "tap HightBarKey2");
 				Assert.DoesNotContain("テンキー正解", s.Do("tap HightBarKey1"));
 				Assert.Contains("テンキー正解", s.Do("tap HightBarKey1", "tap HightBarKey1", "tap HightBarKey2"));
 				s.Do("wait 1.1");
 				Assert.True(Active(s, "UnderDeskUp1") && Active(s, "ItemHiyoko0"));
 				Assert.False(s.Get<Collider2D>("UnderDeskTenkey").enabled);
 
-				s.Do("click UpCloseBtn", "tap BG9Closet", "tap BG9ClosetTop", "tap ClosetTopTenkey", "tap ClosetTopBtn0", "tap ClosetTopBtn3");
+				s.Do("click UpCloseBtn", "click UpBtn", "click RightBtn", "tap BG9Closet", "tap BG9ClosetTop", "tap ClosetTopTenkey", "tap ClosetTopBtn0", "tap ClosetTopBtn3");
 				Assert.True(s.Get<Collider2D>("ClosetTopBtn0").enabled);
-				Restart(s, new string[0], "_HiyokoAll", "clear");
+				Restart(s, new string[0], "StageState", "9", "_HiyokoAll", "clear");
 				s.Do("tap BG9Closet", "tap BG9ClosetTop", "tap ClosetTopTenkey", "tap ClosetTopBtn0");
 				Assert.Contains("テンキー正解", s.Do("tap ClosetTopBtn3", "wait 1.1"));
 				Assert.True(Active(s, "ClosetTopUp") && Active(s, "ItemLens"));
@@ -165,7 +166,7 @@ namespace Tests
 		{
 			using (var s = Latter())
 			{
-				Restart(s, new string[0], "_Telescope", "clear");
+				Restart(s, new string[0], "StageState", "2", "_Telescope", "clear");
 				s.Do("tap Consent", "tap ConsentSumahoUp", "drag SumahoSlider -1 0.5");
 				var slider = s.Obj("SumahoSlider").transform;
 				Assert.Equal(0, slider.localPosition.x);
@@ -180,7 +181,7 @@ namespace Tests
 				s.Do("drag SumahoSlider -2 0");
 				Assert.Equal(2.65f, slider.localPosition.x);
 
-				s.Do("click UpCloseBtn", "click UpCloseBtn", "tap Telescope", "tap Telescope1", "drag TelescopeView -6 2");
+				s.Do("click UpCloseBtn", "click UpCloseBtn", "click RightBtn", "tap Telescope", "tap Telescope1", "drag TelescopeView -6 2");
 				var view = s.Obj("TelescopeView").transform;
 				Assert.Equal(-2.8f, view.localPosition.x);
 				Assert.Equal(0, view.localPosition.y);

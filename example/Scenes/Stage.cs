@@ -112,7 +112,7 @@ namespace Host
 			Set(m, "toolT", toolT);
 			Set(m, "toolB", toolB);
 			Set(m, "Rectangle", rectangle);
-			Set(m, "Fead", fead);
+			Set(m, "Fead", feadBG.gameObject);
 			Set(m, "FeadBG", feadBG);
 			Set(m, "HintObj", hint);
 			return s;
