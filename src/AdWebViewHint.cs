@@ -43,9 +43,9 @@ public class AdWebViewHint : MonoBehaviour {
      */
     public void HintView(int StageNo)
     {
-         // A new GameObject with a web view is created on every call, even after isinit is set,
-         // and only the first is initialised.
-         webViewObjectHint = new GameObject("webViewObjectHint").AddComponent<WebViewObject>();
+         // The web view is created on the first call only, and kept for later calls.
+         if (webViewObjectHint == null)
+             webViewObjectHint = new GameObject("webViewObjectHint").AddComponent<WebViewObject>();
         if (webViewObjectHint != null&&!isinit)
         {
            

@@ -64,7 +64,7 @@ public class GM_Base : Singleton<GM_Base> {
 		}
 
 		// On screens 960 pixels tall or less only the bottom banner stays visible.
-		if(Screen.height <= 960)
+		if(Screen.height <= 960 && Singleton<AdManager>.Instance != null)
 		{
 			Singleton<AdManager>.Instance.BannerHide("上段バナー");
 		}

@@ -269,7 +269,8 @@ public class NGUIManager : Singleton<NGUIManager> {
 	public void HintDisp(){
 		AudioController.Play("ボタン");
 		HintObj.SetActive(true);
-		Singleton<AdManager>.Instance.BannerHide("上段バナー");
+		if(null != Singleton<AdManager>.Instance)
+			Singleton<AdManager>.Instance.BannerHide("上段バナー");
 
 		if(null != Singleton<AdManager>.Instance && adenable == "adon"){
 			Singleton<AdManager>.Instance.RectangleHide("メニュー");
@@ -280,7 +281,8 @@ public class NGUIManager : Singleton<NGUIManager> {
 	public void HintUnDisp(){
 		AudioController.Play("ボタン");
 		HintObj.SetActive(false);
-		Singleton<AdManager>.Instance.BannerShow("上段バナー");
+		if(null != Singleton<AdManager>.Instance)
+			Singleton<AdManager>.Instance.BannerShow("上段バナー");
 
 		if(null != Singleton<AdManager>.Instance && adenable == "adon"){
 			Singleton<AdManager>.Instance.RectangleShow("メニュー");

@@ -45,6 +45,13 @@ namespace Tests
 
 					Assert.Contains("web visible: false", s.Do("click BtnHintClose"));
 					Assert.False(view.visible || s.Obj("Hint").activeSelf || s.Obj("HintCollider").activeSelf);
+
+					s.Get<AdWebViewHint>("HintView").HintShow(7);
+					UnityEngine.Object.Destroy(s.Obj("AdManager"));
+					var shown = s.Do("wait 0.1", "click BtnHint");
+					Assert.True(view.visible && s.Obj("Hint").activeSelf, shown);
+					Assert.DoesNotContain("exception:", shown + s.Do("click BtnHintClose"));
+					Assert.False(view.visible || s.Obj("Hint").activeSelf);
 				}
 				finally
 				{

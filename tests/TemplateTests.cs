@@ -110,7 +110,7 @@ namespace Tests
 			{
 				Assert.Contains("log: " + Application.dataPath + "/SerializeData.xml", s.Boot("st1").Do("wait 0.3"));
 				Assert.Equal(s.Obj("BtnChange").transform.position.x, s.Obj("BtnPos").transform.position.x);
-				Assert.Null(s.Obj("DestroyMyself").GetComponent<DestroyMyself>());
+				Assert.Null(s.Obj("DestroyMyself"));
 
 				Input.SetMouse(Camera.main.WorldToScreenPoint(s.Obj("BtnChange").transform.position), true);
 				Engine.Step();
