@@ -48,10 +48,10 @@ public class GM_Latter : GM_Base {
     public SaveData saveData;
     private string serializeDataPath;
 
-    public Item1         itemobj;            //アイテム
-    public Near1         nearobj;            //クリックオブジェクト
-    public Far1          farobj;             //装飾オブジェクト
-    public UI1           ui;                 //ObjUI
+    public LatterItem    itemobj;            //アイテム
+    public LatterNear    nearobj;            //クリックオブジェクト
+    public LatterFar     farobj;             //装飾オブジェクト
+    public LatterUI      ui;                 //ObjUI
 
     // Item
     private string itemHiyoko0 = string.Empty;

@@ -1,6 +1,6 @@
 // The second half (GameLatter, GM_Latter): the same rooms with their doors open, the close-ups
 // each room object opens, the phone slider and telescope view that are dragged, and GM_Latter's
-// Item1, Near1, Far1 and UI1 filled from them.
+// LatterItem, LatterNear, LatterFar and LatterUI filled from them.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -95,10 +95,10 @@ namespace Host
 				{ "ClosetTopTenkeySprite", Numbered("ClosetTopTenkeySprite_", 10) },
 				{ "ClosetBottom_L_TenkeySprite", Numbered("ClosetBottom_L_TenkeySprite_", 10) },
 			};
-			gm.itemobj = layout.Fill<Item1>(new Dictionary<string, string>(), lists);
-			gm.nearobj = layout.Fill<Near1>(new Dictionary<string, string> { { "KitcthenTopDoorLeft", "KitcthenTopLeftDoor" }, { "KitcthenTopDoorRight", "KitcthenTopRightDoor" } }, lists);
-			gm.farobj = layout.Fill<Far1>(new Dictionary<string, string>(), lists);
-			gm.ui = new UI1 { Toolbar_T = GameObject.FindGameObjectWithTag("Toolbar_T") };
+			gm.itemobj = layout.Fill<LatterItem>(new Dictionary<string, string>(), lists);
+			gm.nearobj = layout.Fill<LatterNear>(new Dictionary<string, string> { { "KitcthenTopDoorLeft", "KitcthenTopLeftDoor" }, { "KitcthenTopDoorRight", "KitcthenTopRightDoor" } }, lists);
+			gm.farobj = layout.Fill<LatterFar>(new Dictionary<string, string>(), lists);
+			gm.ui = new LatterUI { Toolbar_T = GameObject.FindGameObjectWithTag("Toolbar_T") };
 
 			var slider = Add<SumahoMove>("SumahoSlider", layout.Views["ConsentSumahoUp"], 0, -3);
 			slider.gameObject.AddComponent<Collider2D>();

@@ -2,10 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// Serializable lets Unity show these references in the inspector and keep them with the scene data
-/// that holds an Item1.
+/// that holds a LatterItem.
 /// </summary>
 [System.Serializable]
-public class Item1
+public class LatterItem
 {
     [SerializeField] public SpriteRenderer ItemHiyoko0;
     [SerializeField] public SpriteRenderer ItemHiyoko1;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// replace the initializers below.
 /// </summary>
 [System.Serializable]
-public class Near1
+public class LatterNear
 {
     // Object
     [SerializeField] public SpriteRenderer[] SofaUp;

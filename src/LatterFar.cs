@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Far1 holds the room-view references. Unity fills them from the inspector through serialization.
+/// LatterFar holds the room-view references. Unity fills them from the inspector through serialization.
 /// </summary>
 [System.Serializable]
-public class Far1
+public class LatterFar
 {
     [SerializeField] public SpriteRenderer HiyokoObj;
     /// <summary>

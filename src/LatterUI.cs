@@ -1,11 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// UI1 holds the toolbar references. Unity serializes them so they can be assigned in the
+/// LatterUI holds the toolbar references. Unity serializes them so they can be assigned in the
 /// inspector.
 /// </summary>
 [System.Serializable]
-public class UI1
+public class LatterUI
 {
     /// <summary>
     /// Toolbar_T stays null until it is assigned in the inspector.
