@@ -1015,7 +1015,7 @@ public partial class GM_First : GM_Base
 		while(diff <= interval)
 		{
 			diff = Time.timeSinceLevelLoad - starttime;
-			float alpha = Mathf.Lerp(0f, 1f, (float)diff / interval);
+			float alpha = Mathf.Lerp(0f, 1f, diff / interval);
 			setting.FeadBG.SetColor(alpha);//不透明にしていく
 			ui.Loading.SetColor(alpha);
 			ui.LoadingText.SetColor(alpha);

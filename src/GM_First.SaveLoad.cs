@@ -312,8 +312,7 @@ public partial class GM_First : GM_Base {
                     itemobj.ItemPencilSIN.enabled = true;
                     itemobj.ItemPencilSIN.GetComponent<Collider2D>().enabled = true;
                     Vector3 tmpPos = itemobj.ItemPencilSIN.transform.localPosition;
-                    float tmpF = 0.1f;
-                    itemobj.ItemPencilSIN.transform.localPosition = new Vector3( tmpPos.x , tmpF , tmpPos.z );
+                    itemobj.ItemPencilSIN.transform.localPosition = new Vector3( tmpPos.x , 0.1f , tmpPos.z );
                 }
             }
             // Any non-empty value first switches the view to the opened remote. The phase then

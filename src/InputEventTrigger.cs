@@ -42,8 +42,7 @@ public class InputEventTrigger : MonoBehaviour
     //特殊エフェクト追加
     public void TapEffect()
     {
-        Vector3 pos = Vector3.zero;
-        pos = viewcamera.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 pos = viewcamera.ScreenToWorldPoint(Input.mousePosition);
 
         // Needs a prefab named "TouchBase" under a Resources folder; the spawned effect is not
         // destroyed here.

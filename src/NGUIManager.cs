@@ -335,8 +335,7 @@ public class NGUIManager : Singleton<NGUIManager> {
 	public void BtnAsobiPush(){
 		AudioController.Play("ボタン");
 
-		string Str_link = string.Empty;
-		Str_link="http://apps.example/more";
+		string Str_link="http://apps.example/more";
 		Application.OpenURL (Str_link);
 	}
 
@@ -345,7 +344,7 @@ public class NGUIManager : Singleton<NGUIManager> {
 		AudioController.Play("ボタン");
 
 		// If "lineurl" was never stored, the shared text ends with the arrow and no link.
-		string Str_sentLine = "脱出ゲーム『LakeSide』→" + PlayerPrefs.GetString("lineurl", string.Empty) + string.Empty;
+		string Str_sentLine = "脱出ゲーム『LakeSide』→" + PlayerPrefs.GetString("lineurl", string.Empty);
 		string Url_line =  "http://line.me/R/msg/text/?" + WWW.EscapeURL(Str_sentLine);
 		Application.OpenURL(Url_line);
 	}
