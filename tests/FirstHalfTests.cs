@@ -24,7 +24,7 @@ namespace Tests
 		static bool Active(Session s, string name) { return s.Obj(name).activeInHierarchy; }
 
 		[Fact]
-		public void J5_FirstPlayWritesTheSaveFadesAndOpensInputAndALaterPlayRestoresIt()
+		public void FirstPlayWritesTheSaveFadesAndOpensInputAndALaterPlayRestoresIt()
 		{
 			using (var s = new Session())
 			{
@@ -54,7 +54,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J6_ATapReachesItsHandlerAndAnObjectWithACloseUpOpensIt()
+		public void ATapReachesItsHandlerAndAnObjectWithACloseUpOpensIt()
 		{
 			using (var s = First())
 			{
@@ -75,7 +75,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J7_ArrowsMoveAroundTheRingsAndShowThePlaceName()
+		public void ArrowsMoveAroundTheRingsAndShowThePlaceName()
 		{
 			using (var s = First())
 			{
@@ -105,7 +105,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J7_DownAndDoorsMoveBehindAFadeThatClosesOpenViews()
+		public void DownAndDoorsMoveBehindAFadeThatClosesOpenViews()
 		{
 			using (var s = First())
 			{
@@ -132,7 +132,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J8_ClosingASubViewReturnsToItsParentThenToTheRoom()
+		public void ClosingASubViewReturnsToItsParentThenToTheRoom()
 		{
 			using (var s = First())
 			{
@@ -151,7 +151,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J9_PickUpSelectZoomDeselectAndUse()
+		public void PickUpSelectZoomDeselectAndUse()
 		{
 			using (var s = First())
 			{
@@ -192,7 +192,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J10_KeypadDigitsWrapAndALockWaitsForItsPrerequisite()
+		public void KeypadDigitsWrapAndALockWaitsForItsPrerequisite()
 		{
 			using (var s = First())
 			{
@@ -220,7 +220,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J10_AWrongCodeShowsNGAndTheRightOneOpensTheDoor()
+		public void AWrongCodeShowsNGAndTheRightOneOpensTheDoor()
 		{
 			using (var s = First())
 			{
@@ -246,7 +246,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J10_TheSlingshotAndPenAnimationsEndAndGiveInputBack()
+		public void TheSlingshotAndPenAnimationsEndAndGiveInputBack()
 		{
 			using (var s = First())
 			{
@@ -266,7 +266,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J10_TheBathSwitchShowsTheFaucetFillsTheBathAndReturnsToTheKitchen()
+		public void TheBathSwitchShowsTheFaucetFillsTheBathAndReturnsToTheKitchen()
 		{
 			using (var s = First())
 			{
@@ -282,7 +282,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J11_SettingTheClockAfterTheCalendarClearsTheFirstHalf()
+		public void SettingTheClockAfterTheCalendarClearsTheFirstHalf()
 		{
 			using (var s = First())
 			{
@@ -304,7 +304,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J11_AWrongTimeOrNoCalendarShowsTheError()
+		public void AWrongTimeOrNoCalendarShowsTheError()
 		{
 			using (var s = First())
 			{
@@ -326,7 +326,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J13_TheMenuAndGoingToTheBackgroundWriteTheSave()
+		public void TheMenuAndGoingToTheBackgroundWriteTheSave()
 		{
 			using (var s = First())
 			{
@@ -342,7 +342,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J14_TheMenuLocksTheSlotsAndShowsTheRectangleOnlyWithAds()
+		public void TheMenuLocksTheSlotsAndShowsTheRectangleOnlyWithAds()
 		{
 			using (var s = First())
 			{

@@ -13,7 +13,7 @@ namespace Tests
 	public class MenuTests
 	{
 		[Fact]
-		public async Task J15_HintPageLoadsHiddenUnderTheToolbarShowsWithAViewLogAndHides()
+		public async Task HintPageLoadsHiddenUnderTheToolbarShowsWithAViewLogAndHides()
 		{
 			var port = new TcpListener(IPAddress.Loopback, 0);
 			port.Start();
@@ -61,7 +61,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J17_ResultFadesInOffersReviewAndReportAndGoesHomeOnce()
+		public void ResultFadesInOffersReviewAndReportAndGoesHomeOnce()
 		{
 			using (var s = new Session("reviewurl=market://app"))
 			{
@@ -84,7 +84,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J18_StagesOpenUpToProgressArrowsPageAndASelectionLoadsOnce()
+		public void StagesOpenUpToProgressArrowsPageAndASelectionLoadsOnce()
 		{
 			using (var s = new Session("ClearStageNo=3"))
 			{
@@ -110,7 +110,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J18_StagesPast20OpenOnlyWithAllFiveCollections()
+		public void StagesPast20OpenOnlyWithAllFiveCollections()
 		{
 			using (var s = new Session("ClearStageNo=22", "Collection0=get", "Collection1=get", "Collection2=get", "Collection3=get"))
 			{

@@ -28,7 +28,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J5_FirstPlayStartsInRoom8AndWritesTheSaveALaterPlayRestoresIt()
+		public void FirstPlayStartsInRoom8AndWritesTheSaveALaterPlayRestoresIt()
 		{
 			using (var s = new Session())
 			{
@@ -64,7 +64,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J12_TheHiyokoIsCompleteOnlyWithBothPartsAndTheBattery()
+		public void TheHiyokoIsCompleteOnlyWithBothPartsAndTheBattery()
 		{
 			using (var s = Latter())
 			{
@@ -91,7 +91,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J12_TheDriverBoxOpensInTwoPhasesAndGivesTheSecondHiyoko()
+		public void TheDriverBoxOpensInTwoPhasesAndGivesTheSecondHiyoko()
 		{
 			using (var s = Latter())
 			{
@@ -114,7 +114,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J12_TheEscapeCodeOpensTheDoorOnlyAfterTheHiyoko()
+		public void TheEscapeCodeOpensTheDoorOnlyAfterTheHiyoko()
 		{
 			using (var s = Latter())
 			{
@@ -141,7 +141,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J12_KeypadsOpenTheirDrawersAndTheClosetTopWaitsForTheHiyoko()
+		public void KeypadsOpenTheirDrawersAndTheClosetTopWaitsForTheHiyoko()
 		{
 			using (var s = Latter())
 			{
@@ -162,7 +162,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J12_TheDragControlsStayInTheirBoundsAndTheSliderLocksAtItsEnd()
+		public void TheDragControlsStayInTheirBoundsAndTheSliderLocksAtItsEnd()
 		{
 			using (var s = Latter())
 			{
@@ -191,7 +191,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J13_GoingToTheBackgroundWritesTheSecondHalfSave()
+		public void GoingToTheBackgroundWritesTheSecondHalfSave()
 		{
 			using (var s = Latter())
 			{

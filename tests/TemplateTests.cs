@@ -13,7 +13,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J16_StageClearDarkensLogsShowsTheAdAndPanelAndAllClearReachesResult()
+		public void StageClearDarkensLogsShowsTheAdAndPanelAndAllClearReachesResult()
 		{
 			using (var s = new Session())
 			{
@@ -39,7 +39,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J19_CutinShowsTheChapterFadesOpensInputAndRemovesItself()
+		public void CutinShowsTheChapterFadesOpensInputAndRemovesItself()
 		{
 			using (var s = new Session())
 			{
@@ -63,7 +63,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J20_TutorialPagesWrapBothWaysAndCloses()
+		public void TutorialPagesWrapBothWaysAndCloses()
 		{
 			using (var s = new Session())
 			{
@@ -77,7 +77,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J21_EarnedCardsUnlockAndCardGetShowsTheNewest()
+		public void EarnedCardsUnlockAndCardGetShowsTheNewest()
 		{
 			using (var s = new Session("Card1=1", "CardGetCnt=1"))
 			{
@@ -104,7 +104,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J22_SmallComponentsSwapHighlightSnapRemoveAndTap()
+		public void SmallComponentsSwapHighlightSnapRemoveAndTap()
 		{
 			using (var s = new Session())
 			{
@@ -136,7 +136,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J14_MenuLinksRetryAndNextInATemplateStage()
+		public void MenuLinksRetryAndNextInATemplateStage()
 		{
 			using (var s = new Session("lineurl=http://x.example/app", "reviewurl=market://app"))
 			{
@@ -163,7 +163,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J14_ResumeShowsTheInterstitialThatInterstitialmodeNames()
+		public void ResumeShowsTheInterstitialThatInterstitialmodeNames()
 		{
 			using (var s = new Session("interstitialmode=nend,x"))
 			{

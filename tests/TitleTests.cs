@@ -5,7 +5,7 @@ namespace Tests
 	public class TitleTests
 	{
 		[Fact]
-		public void J1_TitleFadesInWithMusicAndBannersAndHidesContinueWithoutASave()
+		public void TitleFadesInWithMusicAndBannersAndHidesContinueWithoutASave()
 		{
 			using (var s = new Session())
 			{
@@ -29,7 +29,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J2_NewGameWithoutASaveShowsTheLoadingScreenThenGameFirst()
+		public void NewGameWithoutASaveShowsTheLoadingScreenThenGameFirst()
 		{
 			using (var s = new Session())
 			{
@@ -46,7 +46,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J2_NewGameOverASaveOpensTheResetConfirmation()
+		public void NewGameOverASaveOpensTheResetConfirmation()
 		{
 			using (var s = new Session())
 			{
@@ -58,7 +58,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J3_YesDeletesBothSavesAndNoKeepsThem()
+		public void YesDeletesBothSavesAndNoKeepsThem()
 		{
 			using (var s = new Session())
 			{
@@ -79,7 +79,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J4_ContinuePicksTheHalfBySecondHalfSave()
+		public void ContinuePicksTheHalfBySecondHalfSave()
 		{
 			using (var s = new Session())
 			{
